@@ -7,7 +7,7 @@ public class MovePlayer : UnityEngine.MonoBehaviour {
     protected int WORLD_SIZE_Z;
 
     public MovePlayer() {
-        // Both limits are set here, but only WORLD_SIZE_Z is read, as a cap on x in the north
+        // Both limits are set here, but only WORLD_SIZE_Z is read, as a cap on z in the north
         // move.
         this.WORLD_SIZE_X = 10;
         this.WORLD_SIZE_Z = 10;
@@ -49,13 +49,13 @@ public class MovePlayer : UnityEngine.MonoBehaviour {
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(message, "move_n"))
             {
                 UnityEngine.Debug.Log(("moved N"));
-                // The capped value goes into x, while the move itself adds 1 to z. Starting at x =
-                // 9.7, x becomes min(9.5, 10.7) = 9.5. Height is always forced to 1.
-                float[] pos = new float[] {UnityEngine.Mathf.Min((float)(self_.WORLD_SIZE_Z - 0.5), self_.transform.position[0] + 1), 1, self_.transform.position[2]};
+                // The move adds 1 to z, capped at WORLD_SIZE_Z - 0.5: starting at z = 9.2, z becomes
+                // min(9.5, 10.2) = 9.5. Height is always forced to 1.
+                float[] pos = new float[] {self_.transform.position[0], 1, UnityEngine.Mathf.Min((float)(self_.WORLD_SIZE_Z - 0.5), self_.transform.position[2] + 1)};
                 float x = pos[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(pos,0)];
                 float y = pos[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(pos,1)];
                 float z = pos[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(pos,2)];
-                self_.transform.position = new UnityEngine.Vector3(x, y, z + 1);
+                self_.transform.position = new UnityEngine.Vector3(x, y, z);
             }
             // East
             else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(message, "move_e"))
