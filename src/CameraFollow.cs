@@ -11,7 +11,7 @@ public class CameraFollow : UnityEngine.MonoBehaviour {
     {
         // The camera's starting position is taken as the offset from the player, so it should be
         // placed relative to the origin.
-        offset = ((UnityEngine.Component)this).transform.position;
+        offset = transform.position;
     }
 
     /// <summary>
@@ -19,6 +19,6 @@ public class CameraFollow : UnityEngine.MonoBehaviour {
     /// </summary>
     public void LateUpdate()
     {
-        ((UnityEngine.Component)this).transform.position = player.transform.position + offset;
+        transform.position = player.transform.position + offset;
     }
 }
