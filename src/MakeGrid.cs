@@ -79,15 +79,15 @@ public class MakeGrid : UnityEngine.MonoBehaviour {
         // down and left.
         if (UnityEngine.Input.GetKeyDown("up"))
         {
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_n"));
+            self_.messages.Add("move_n");
             UnityEngine.Debug.Log(("Hi"));
         }
         else if (UnityEngine.Input.GetKeyDown("right"))
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_e"));
+            self_.messages.Add("move_e");
         else if (UnityEngine.Input.GetKeyDown("down"))
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_s"));
+            self_.messages.Add("move_s");
         else if (UnityEngine.Input.GetKeyDown("left"))
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_w"));
+            self_.messages.Add("move_w");
         // The queue is drained in the same frame, so a key press moves the fox at once.
         self_.HandleMessages();
     }

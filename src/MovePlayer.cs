@@ -27,15 +27,15 @@ public class MovePlayer : UnityEngine.MonoBehaviour {
         // have no handler, so they are logged and otherwise ignored.
         if (UnityEngine.Input.GetKeyDown("up"))
         {
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_n"));
+            self_.messages.Add("move_n");
             UnityEngine.Debug.Log(("Hi"));
         }
         else if (UnityEngine.Input.GetKeyDown("right"))
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_e"));
+            self_.messages.Add("move_e");
         else if (UnityEngine.Input.GetKeyDown("down"))
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_s"));
+            self_.messages.Add("move_s");
         else if (UnityEngine.Input.GetKeyDown("left"))
-            ((Boo.Lang.List<object>) (self_.messages)).Add(("move_w"));
+            self_.messages.Add("move_w");
         self_.HandleMessages();
     }
 

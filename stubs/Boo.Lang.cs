@@ -2,10 +2,7 @@
 // holds only the members that the scripts in src/ call.
 namespace Boo.Lang {
 
-    public class List<T> : System.Collections.Generic.List<T> {
-    }
-
-    public class List : List<object> {
+    public class List : System.Collections.Generic.List<object> {
     }
 
     public static class Builtins {
