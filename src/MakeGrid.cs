@@ -47,7 +47,7 @@ public class MakeGrid : UnityEngine.MonoBehaviour {
                         // Tiles sit 5 world units apart on the X/Z plane, so tile (3, 7) is at
                         // (15, 0, 35).
                         land = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(self_.Tile, 
-                                                        new UnityEngine.Vector3((float) i * 5, (float) 0, (float) j * 5),
+                                                        new UnityEngine.Vector3(i * 5, 0, j * 5),
                                                        UnityEngine.Quaternion.identity)));
                         // The int overload excludes the upper bound, so values are 0 to 98. That
                         // gives water, grass, desert and dirt 20 each, mountain 10 and forest 9
@@ -119,7 +119,7 @@ public class MakeGrid : UnityEngine.MonoBehaviour {
     {
         int x = tile_coords[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(tile_coords,0)];
         int y = tile_coords[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(tile_coords,1)];
-        return new UnityEngine.Vector3((float) x * 5, (float) 3.2, (float) y * 5);
+        return new UnityEngine.Vector3(x * 5, 3.2f, y * 5);
     }
 
     public void HandleMessages()

@@ -51,7 +51,7 @@ public class MovePlayer : UnityEngine.MonoBehaviour {
                 UnityEngine.Debug.Log(("moved N"));
                 // The move adds 1 to z, capped at WORLD_SIZE_Z - 0.5: starting at z = 9.2, z becomes
                 // min(9.5, 10.2) = 9.5. Height is always forced to 1.
-                float[] pos = new float[] {self_.transform.position[0], 1, UnityEngine.Mathf.Min((float)(self_.WORLD_SIZE_Z - 0.5), self_.transform.position[2] + 1)};
+                float[] pos = new float[] {self_.transform.position[0], 1, UnityEngine.Mathf.Min(self_.WORLD_SIZE_Z - 0.5f, self_.transform.position[2] + 1)};
                 float x = pos[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(pos,0)];
                 float y = pos[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(pos,1)];
                 float z = pos[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(pos,2)];
