@@ -1,4 +1,4 @@
-public class JobTests {
+public class SceneTests {
 
     [Xunit.Fact]
     public void GridLays400TilesFiveApartEachWithATerrainMaterialAndTheFoxAtTheCentre()
